@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using VelleTro;
+using VELLETRO;
 using System.IO; 
 
 namespace SyraVik

@@ -1,0 +1,143 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using VELLETRO;
+using System.IO;
+
+namespace SyraVik
+{
+	/// <summary>
+	/// Kopiert Programme der PAC (Form1.PACVerzeichnis) auf den USB-Stick und zeigt dabei den
+	/// Namen des Programms, das gerade kopiert wird.
+	/// </summary>
+	public class Form_DieProgrammeVonPacNachUsbKopieren : System.Windows.Forms.Form
+	{
+		const int ALLE_PROGRAMME = -1;
+
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.Label label_Kopiere;
+		private System.Windows.Forms.Label label_Programmname;
+
+		public Form_DieProgrammeVonPacNachUsbKopieren()
+		{
+			InitializeComponent();
+			switch (Form1.BedienerSprache)
+			{
+				case Form1.SprachenType.ENGLISCH :
+					this.label_Kopiere.Text = "copy program";
+					break;
+			}
+			this.Top = (Form1.BildschirmGroesseHeight - this.Height) / 2;
+			this.Left = (Form1.BildschirmGroesseWith - this.Width)  / 2;
+		}
+
+		/// <summary>
+		/// Index ist die Position in Form1.PACVerzeichnis, ALLE_PROGRAMME kopiert alle gelisteten.
+		/// </summary>
+		public void DisplayUndKopiere(int Index)
+		{
+			int Anfang = Index;
+			int Ende = Index + 1;
+			int ret;
+			string Programmname, Datei;
+			DialogResult result;
+
+			if (Index == ALLE_PROGRAMME)
+			{
+				Anfang = 0;
+				Ende = Form1.PACVerzeichnisAnzahlProgramme;
+			}
+			this.Show();
+
+			for (int i = Anfang; i < Ende; i++)
+			{
+				Programmname = Form1.PACVerzeichnis[i];
+				this.label_Programmname.Text = Programmname;
+				this.Refresh();
+
+				ret = TcpWithPAC.LadeProgrammAusDerPAC(Programmname);
+				if (ret != 0)
+				{
+					Form_AusgabeKommunikationsfehler ViewFehler = new Form_AusgabeKommunikationsfehler(ret);
+					if (ViewFehler.ShowDialog() == DialogResult.Abort)
+						break;
+					continue;
+				}
+
+				// Der USB-Stick wird mit "*.pnc" usw. gelesen, darum der Name in Kleinbuchstaben.
+				Datei = Form1.VerzeichnisNameUsbStick + "\\" + Programmname.ToLower();
+				if (File.Exists(Datei))
+				{
+					Form_MessageBoxYesNoCancel ViewMessageBox = new Form_MessageBoxYesNoCancel(Programmname, "überschreiben ?", Programmname, "overwrite ?");
+					result = ViewMessageBox.ShowDialog();
+					if (result == DialogResult.Cancel)
+						break;
+					if (result == DialogResult.No)
+						continue;
+				}
+
+				StreamWriter Schreiber = new StreamWriter(Datei, false);
+				Schreiber.Write(TcpWithPAC.DateiBuffer, 0, TcpWithPAC.DateiBufferAnzahlZeichen);
+				Schreiber.Close();
+			}
+			this.Close();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.label_Kopiere = new System.Windows.Forms.Label();
+			this.label_Programmname = new System.Windows.Forms.Label();
+			this.SuspendLayout();
+			// 
+			// label_Kopiere
+			// 
+			this.label_Kopiere.Location = new System.Drawing.Point(20, 15);
+			this.label_Kopiere.Name = "label_Kopiere";
+			this.label_Kopiere.Size = new System.Drawing.Size(211, 20);
+			this.label_Kopiere.Text = "kopiere Programm";
+			// 
+			// label_Programmname
+			// 
+			this.label_Programmname.Location = new System.Drawing.Point(20, 45);
+			this.label_Programmname.Name = "label_Programmname";
+			this.label_Programmname.Size = new System.Drawing.Size(211, 20);
+			// 
+			// Form_DieProgrammeVonPacNachUsbKopieren
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+			this.BackColor = System.Drawing.SystemColors.ControlLight;
+			this.ClientSize = new System.Drawing.Size(235, 80);
+			this.ControlBox = false;
+			this.Controls.Add(this.label_Programmname);
+			this.Controls.Add(this.label_Kopiere);
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "Form_DieProgrammeVonPacNachUsbKopieren";
+			this.Text = "VELLETRO -> USB-Stick";
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}
