@@ -73,7 +73,7 @@ namespace SyraVik
 			// The controller runs on the same panel, so it is reached over the loopback address.
 			if (!TcpWithPAC.Verbinde(IPAddress.Parse("127.0.0.1")))
 			{
-				MessageBox.Show(TcpWithPAC.StringQuittung, "Fehler PAC.Verbinde()");
+				MessageBox.Show(TcpWithPAC.FehlerMessage, "Fehler PAC.Verbinde()");
 			}
 			else
 			{

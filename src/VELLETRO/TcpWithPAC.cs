@@ -15,7 +15,7 @@ namespace VELLETRO
         const int MAX_PROGRAMM_LAENGE = (50000 * 10);
 
         //###############################################################################
-        const string WinPAC_CmdSendeVersionsInfo_1000 = "";
+        const string WinPAC_CmdSendeVersionsInfo_1000 = "\u00011000\u0002\u000300\u0004";
 
         //###############################################################################
         const string WinPAC_CmdInitSendeProgramm_0100 = "\u00010100\u0002"; // mit Kennung
@@ -29,13 +29,13 @@ namespace VELLETRO
         const string WinPAC_CmdLoescheProgramm_0102 = "\u00010102\u0002"; // mit Kennung
 
         //###############################################################################
-        const string WinPAC_CmdGetProgrammVerszeichnis_1103 = "";
+        const string WinPAC_CmdGetProgrammVerszeichnis_1103 = "\u00011103\u0002\u000300\u0004";
 
         //###############################################################################
-        const string WinPAC_CmdSendeSyntaxFehlerString_1104 = "";
+        const string WinPAC_CmdSendeSyntaxFehlerString_1104 = "\u00011104\u0002\u000300\u0004";
 
         //###############################################################################
-        const string WinPAC_CmdGetStatus_190B = "";
+        const string WinPAC_CmdGetStatus_190B = "\u0001190B\u0002\u000300\u0004";
 
         //###############################################################################
         const string WinPAC_CmdSetDownlaodUngueltig_1101 = "";
