@@ -328,7 +328,7 @@ namespace SyraVik
 			string Programmname, Find; 
 			string[] File;
 			int mn=0;
-			char[] charSeparators = new char[] {'\\'};
+			char[] charSeparators = new char[] {'\\', Path.DirectorySeparatorChar};
 			Form_MessageBoxOK ViewMessageBoxOK;
 
 			if(USBStickVorhanden == true)
@@ -346,7 +346,7 @@ namespace SyraVik
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
 							Find = Programme[Count].ToString();
-							// The last path segment after '\\' is the bare file name. It is
+							// The last path segment after '\\' or '/' is the bare file name. It is
 							// upper-cased so that its extension matches the controller's
 							// upper-case form.
 							File = Find.Split(charSeparators);

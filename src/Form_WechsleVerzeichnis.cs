@@ -191,7 +191,7 @@ namespace SyraVik
 
             if (Dirs.GetUpperBound(0) >= 0)
             {
-                Teile = Dirs[0].Split('\\');
+                Teile = Dirs[0].Split('\\', System.IO.Path.DirectorySeparatorChar);
                 loopmax = Teile.GetUpperBound(0);
             }
             else
@@ -205,7 +205,7 @@ namespace SyraVik
 
             for (i = 0; i <= Dirs.GetUpperBound(0); i++)
             {
-               Teile = Dirs[i].Split('\\');
+               Teile = Dirs[i].Split('\\', System.IO.Path.DirectorySeparatorChar);
                listBox1.Items.Add(Teile[Teile.GetUpperBound(0)]);
             }
 
