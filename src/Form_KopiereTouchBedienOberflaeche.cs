@@ -124,7 +124,7 @@ namespace SyraVik
             {
                 foreach (string Datei in System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick))
                 {
-                    System.IO.File.Copy(Datei, System.IO.Path.Combine(Application.StartupPath, System.IO.Path.GetFileName(Datei)), true);
+                    System.IO.File.Copy(Datei, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.IO.Path.GetFileName(Datei)), true);
                 }
             }
             Close();
