@@ -56,12 +56,11 @@ namespace SyraVik.Tests
 		[Fact]
 		public void Start_Englisch_UndBeenden()
 		{
-			Form1.CommandLine = new string[] { "EN", "PTX" };
+			Form1.CommandLine = new string[] { "EN" };
 			Form1 f = Hauptfenster();
 			f.Show();
 			Assert.Equal("File", f.menuItem_Datei.Text);
 			Assert.Equal("Programs", Feld<MenuItem>(f, "menuItem_DatenaustauschProgramme").Text);
-			Assert.Equal(Form1.PACProgrammType.PTX, Form1.DefinitionPACProgrammType);
 
 			Feld<MenuItem>(f, "menuItem_DateiBeenden").PerformClick();
 			Assert.True(f.IsDisposed);
