@@ -133,7 +133,7 @@ namespace SyraVik.Tests
 		public void Touch_KopiertDieDateienDesUsbSticks()
 		{
 			string Ziel = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "touch.txt");
-			Schreibe(UsbOrdner + "\\touch.txt", "Oberflaeche");
+			File.WriteAllText(UsbOrdner + "\\touch.txt", "Oberflaeche");
 			Bei<Form_KopiereTouchBedienOberflaeche>(t => Klicke(t, "button_Kopieren"));
 			Bei<Form_MessageBoxYesNo>(m => Klicke(m, "button_Yes"));
 			try

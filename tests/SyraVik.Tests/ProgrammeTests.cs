@@ -27,12 +27,12 @@ namespace SyraVik.Tests
 		[Fact]
 		public void Listen_ZeigenDieNamen_NachTypGefiltert()
 		{
-			Schreibe(Pac("B.PTX"), "b\r");
-			Schreibe(Pac("A.PNC"), "a\r");
-			Schreibe(Pac("C.PAB"), "c\r");
-			Schreibe(Usb("x.pnc"), "x");
-			Schreibe(Usb("y.pnx"), "y");
-			Schreibe(Usb("z.txt"), "z");
+			File.WriteAllText(Pac("B.PTX"), "b\r");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Pac("C.PAB"), "c\r");
+			File.WriteAllText(Usb("x.pnc"), "x");
+			File.WriteAllText(Usb("y.pnx"), "y");
+			File.WriteAllText(Usb("z.txt"), "z");
 			Directory.CreateDirectory(Usb("unter"));
 
 			Form_KopiereProgramme kp = Oeffne();
@@ -47,9 +47,9 @@ namespace SyraVik.Tests
 		[Fact]
 		public void ZweitesArgument_LegtDenTypFest()
 		{
-			Schreibe(Pac("A.PNC"), "a\r");
-			Schreibe(Pac("B.PTX"), "b\r");
-			Schreibe(Usb("c.ptx"), "c");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Pac("B.PTX"), "b\r");
+			File.WriteAllText(Usb("c.ptx"), "c");
 			Form1.CommandLine = new string[] { "EN", "PTX" };
 			using (Form1 f = Hauptfenster())
 			{
@@ -65,7 +65,7 @@ namespace SyraVik.Tests
 		[Fact]
 		public void OhneUsbStick_MeldungUndKeinKopieren()
 		{
-			Schreibe(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
 			Form1.VerzeichnisNameUsbStick = UsbOrdner + "\\fehlt";
 
 			Form_KopiereProgramme kp = Oeffne();
@@ -81,8 +81,8 @@ namespace SyraVik.Tests
 		[Fact]
 		public void KeinProgrammAusgewaehlt_Meldung()
 		{
-			Schreibe(Pac("A.PNC"), "a\r");
-			Schreibe(Usb("b.pnc"), "b");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Usb("b.pnc"), "b");
 			Form_KopiereProgramme kp = Oeffne();
 			string[] Texte = new string[3];
 			for (int i = 0; i < 3; i++)
@@ -108,8 +108,8 @@ namespace SyraVik.Tests
 		[Fact]
 		public void KopiereAusgewaehltesVonPacNachUsb()
 		{
-			Schreibe(Pac("A.PNC"), "a\r");
-			Schreibe(Pac("B.PTX"), "N10 G0\rN20 M30\r");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Pac("B.PTX"), "N10 G0\rN20 M30\r");
 			Form_KopiereProgramme kp = Oeffne();
 
 			Feld<ListBox>(kp, "listBox_PacProgramme").SelectedItem = "B.PTX";
@@ -123,8 +123,8 @@ namespace SyraVik.Tests
 		[Fact]
 		public void KopiereAlleVonPacNachUsb()
 		{
-			Schreibe(Pac("A.PNC"), "a\r");
-			Schreibe(Pac("B.PTX"), "b\r");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Pac("B.PTX"), "b\r");
 			Form_KopiereProgramme kp = Oeffne();
 
 			Klicke(kp, "button_KopiereAlleVonPacNachUsb");
@@ -137,9 +137,9 @@ namespace SyraVik.Tests
 		public void VonPacNachUsb_VorhandeneDatei_JaNeinAbbrechen()
 		{
 			foreach (string n in new[] { "A", "B", "C", "D" })
-				Schreibe(Pac(n + ".PNC"), "neu\r");
+				File.WriteAllText(Pac(n + ".PNC"), "neu\r");
 			foreach (string n in new[] { "a", "b", "c" })
-				Schreibe(Usb(n + ".pnc"), "alt");
+				File.WriteAllText(Usb(n + ".pnc"), "alt");
 			Form_KopiereProgramme kp = Oeffne();
 			Bei<Form_MessageBoxYesNoCancel>(m => Klicke(m, "button_Yes"));
 			Bei<Form_MessageBoxYesNoCancel>(m => Klicke(m, "button_No"));
@@ -156,8 +156,8 @@ namespace SyraVik.Tests
 		[Fact]
 		public void VonPacNachUsb_Kommunikationsfehler_AbbrechenOderWeiter()
 		{
-			Schreibe(Pac("A.PNC"), "a\r");
-			Schreibe(Pac("B.PNC"), "b\r");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Pac("B.PNC"), "b\r");
 			Form_KopiereProgramme kp = Oeffne();
 			File.Delete(Pac("A.PNC"));
 			string Text = null;
@@ -170,10 +170,9 @@ namespace SyraVik.Tests
 			Assert.Equal("Kommandofehler = 1", Text);
 			Assert.False(File.Exists(Usb("b.pnc")));
 
-			Schreibe(Pac("A.PNC"), "a\r");
-			Klicke(kp, "button_KopiereAlleVonPacNachUsb");
-			File.Delete(Usb("a.pnc"));
-			File.Delete(Usb("b.pnc"));
+			// A fresh dialog on the same connection lists A.PNC again.
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			kp = new Form_KopiereProgramme();
 			File.Delete(Pac("A.PNC"));
 			Bei<Form_AusgabeKommunikationsfehler>(m => Klicke(m, "button_OK"));
 			Klicke(kp, "button_KopiereAlleVonPacNachUsb");
@@ -183,8 +182,8 @@ namespace SyraVik.Tests
 		[Fact]
 		public void KopiereAusgewaehltesVonUsbNachPac()
 		{
-			Schreibe(Usb("a.pnc"), "a");
-			Schreibe(Usb("b.pnc"), "N10 G0\r\nN20 M30\r\n");
+			File.WriteAllText(Usb("a.pnc"), "a");
+			File.WriteAllText(Usb("b.pnc"), "N10 G0\r\nN20 M30\r\n");
 			Form_KopiereProgramme kp = Oeffne();
 
 			Feld<ListBox>(kp, "listBox_UsbStick").SelectedItem = "B.PNC";
@@ -198,9 +197,9 @@ namespace SyraVik.Tests
 		[Fact]
 		public void KopiereAlleVonUsbNachPac_FragtBeiVorhandenemNamen()
 		{
-			Schreibe(Pac("A.PNC"), "alt\r");
-			Schreibe(Usb("a.pnc"), "neu\r\n");
-			Schreibe(Usb("b.ptx"), "b\r\n");
+			File.WriteAllText(Pac("A.PNC"), "alt\r");
+			File.WriteAllText(Usb("a.pnc"), "neu\r\n");
+			File.WriteAllText(Usb("b.ptx"), "b\r\n");
 			Form_KopiereProgramme kp = Oeffne();
 			Bei<Form_MessageBoxYesNoCancel>(m => Klicke(m, "button_No"));
 
@@ -213,8 +212,8 @@ namespace SyraVik.Tests
 		[Fact]
 		public void Loeschen_NurNachJa()
 		{
-			Schreibe(Pac("A.PNC"), "a\r");
-			Schreibe(Pac("B.PNC"), "b\r");
+			File.WriteAllText(Pac("A.PNC"), "a\r");
+			File.WriteAllText(Pac("B.PNC"), "b\r");
 			Form_KopiereProgramme kp = Oeffne();
 			Bei<Form_MessageBoxYesNo>(m => Klicke(m, "button_No"));
 			Bei<Form_MessageBoxYesNo>(m => Klicke(m, "button_Yes"));

@@ -89,11 +89,6 @@ namespace SyraVik.Tests
 			return f;
 		}
 
-		protected static void Schreibe(string Datei, string Text)
-		{
-			File.WriteAllText(Datei, Text);
-		}
-
 		/// <summary>The next dialog of this type (class name) that opens gets this answer.</summary>
 		protected void Bei(string Typ, Action<Form> Antwort)
 		{
