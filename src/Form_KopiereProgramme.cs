@@ -62,6 +62,7 @@ namespace SyraVik
 					this.Height = Form1.BildschirmGroesseHeight;
 					this.Top = 1;
 					this.Left = 1;
+					this.StartPosition = FormStartPosition.Manual;
 
 					panel_VerzeichnisUsbStick.Top  = 5;
 					panel_VerzeichnisUsbStick.Left = 5;

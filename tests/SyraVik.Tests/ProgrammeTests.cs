@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -34,14 +35,20 @@ namespace SyraVik.Tests
 			File.WriteAllText(Usb("y.pnx"), "y");
 			File.WriteAllText(Usb("z.txt"), "z");
 			Directory.CreateDirectory(Usb("unter"));
+			Form1.DisplayType = Form1.EnumDisplayType.TP70;
+			Form1.BildschirmGroesseWith = 800;
+			Form1.BildschirmGroesseHeight = 480;
 
 			Form_KopiereProgramme kp = Oeffne();
+			kp.Show();
+			Assert.Equal(new Point(1, 1), kp.Location);
 			Assert.Equal(new[] { "A.PNC", "B.PTX", "C.PAB" }, Eintraege(kp, "listBox_PacProgramme"));
 			Assert.Equal(new[] { "X.PNC", "Y.PNX" }, Eintraege(kp, "listBox_UsbStick"));
 
 			Feld<ComboBox>(kp, "comboBox_ProgrammTypen").SelectedIndex = 1;
 			Assert.Equal(new[] { "A.PNC" }, Eintraege(kp, "listBox_PacProgramme"));
 			Assert.Equal(new[] { "X.PNC" }, Eintraege(kp, "listBox_UsbStick"));
+			kp.Close();
 		}
 
 		[Fact]
