@@ -80,7 +80,8 @@ namespace SyraVik
 				Schreiber.Write(TcpWithPAC.DateiBuffer, 0, TcpWithPAC.DateiBufferAnzahlZeichen);
 				Schreiber.Close();
 			}
-			this.Close();
+			// Dispose, not Close: Mono ignores Close while the modal Programs dialog is the active window.
+			this.Dispose();
 		}
 
 		/// <summary>

@@ -81,7 +81,8 @@ namespace SyraVik
 						break;
 				}
 			}
-			this.Close();
+			// Dispose, not Close: Mono ignores Close while the modal Programs dialog is the active window.
+			this.Dispose();
 		}
 
 		/// <summary>
