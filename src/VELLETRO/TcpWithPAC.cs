@@ -48,7 +48,8 @@ namespace VELLETRO
         //###############################################################################
         public static byte[] ByteBuffer = new byte[(MAX_PROGRAMM_LAENGE + 1000)];
         public static Char[] CharBuffer = new Char[(MAX_PROGRAMM_LAENGE + 1000)];
-        public static Char[] DateiBuffer = new Char[(MAX_PROGRAMM_LAENGE + 1000)];
+        // doppelt: jedes '\r' des Programms wird zu "\r\n"
+        public static Char[] DateiBuffer = new Char[(2 * MAX_PROGRAMM_LAENGE + 1000)];
         public static int DateiBufferAnzahlZeichen;
         static string Senden;
         static string Empfangen;
@@ -63,10 +64,16 @@ namespace VELLETRO
             ipAdresse = AdresseIP;
             try
             {
+                if (tcpPAC != null)
+                {
+                    tcpPAC.Close();
+                }
                 tcpPAC = new TcpClient();
                 tcpPAC.SendBufferSize = (MAX_PROGRAMM_LAENGE + 10000);
                 tcpPAC.Connect(AdresseIP, 11000);
                 tcpStream = tcpPAC.GetStream();
+                // eine Steuerung, die nicht antwortet, ist nach 10 s ein Fehler
+                tcpStream.ReadTimeout = 10000;
                 int Buffer = tcpPAC.SendBufferSize;
                 return true;
             }
@@ -77,6 +84,7 @@ namespace VELLETRO
             }
             catch (SocketException e)
             {
+                tcpPAC.Close();
                 FehlerMessage = e.Message;
                 return false;
             }
@@ -130,9 +138,8 @@ namespace VELLETRO
         {
             int i;
             int Empfangszahl = 0;
-            int Sendebyteanzahl;
             bool Schleifenende = false;
-            Encoding Coder = new System.Text.UTF8Encoding();
+            Encoding Coder = Encoding.GetEncoding(28591); // ein Byte je Zeichen, wie gesendet
 
             Empfangen = "";
             try
@@ -147,20 +154,14 @@ namespace VELLETRO
 
                 tcpStream.Write(ByteBuffer, 0, CharBuffer.Length);
 
+                // lesen, bis die Antwort mit ETX endet oder die Steuerung die Verbindung schliesst
                 while (Schleifenende != true)
                 {
-                    Sendebyteanzahl = tcpPAC.Client.Available;
-                    if (Sendebyteanzahl > 0)
+                    Empfangszahl = tcpStream.Read(ByteBuffer, 0, MAX_PROGRAMM_LAENGE);
+                    Empfangen += Coder.GetString(ByteBuffer, 0, Empfangszahl);
+                    if (Empfangszahl == 0 || Empfangen.IndexOf((char)3) >= 0)
                     {
-                        Empfangszahl = tcpStream.Read(ByteBuffer, 0, MAX_PROGRAMM_LAENGE);
-                        Empfangen += Coder.GetString(ByteBuffer, 0, Empfangszahl);
-                    }
-                    else
-                    {
-                        if (Empfangszahl > 0)
-                        {
-                           Schleifenende = true;
-                        }
+                        Schleifenende = true;
                     }
                 }
                 lCmdQuittung = GetCmdQuittung();
@@ -179,6 +180,12 @@ namespace VELLETRO
             int lQuittungswert = 0;
             int Teilzahl;
             char ch;
+
+            if (Empfangen.Length < 14)
+            {
+                lQuittungsWert = 0;
+                return (0);
+            }
 
             ch = Empfangen[6];
             Teilzahl = ch & 0x0F;
@@ -389,10 +396,14 @@ namespace VELLETRO
 
                 tcpStream.Write(ByteBuffer, 0, Index);
                 System.Threading.Thread.Sleep(5);
-                ByteAnzahl = tcpStream.Read(ByteBuffer, 0, MAX_PROGRAMM_LAENGE);
-
-                Encoding Coder = new System.Text.UTF8Encoding();
-                Empfangen = Coder.GetString(ByteBuffer, 0, ByteAnzahl);
+                Encoding Coder = Encoding.GetEncoding(28591); // ein Byte je Zeichen, wie gesendet
+                Empfangen = "";
+                do
+                {
+                    ByteAnzahl = tcpStream.Read(ByteBuffer, 0, MAX_PROGRAMM_LAENGE);
+                    Empfangen += Coder.GetString(ByteBuffer, 0, ByteAnzahl);
+                }
+                while (ByteAnzahl > 0 && Empfangen.IndexOf((char)3) < 0);
                
                 lCmdQuittung = GetCmdQuittung();
             }

@@ -1,7 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using VELLETRO;
 using Xunit;
@@ -30,6 +34,44 @@ namespace SyraVik.Tests
 				Assert.False(Feld<Label>(f, "label_WarteAufVerbindung").Visible);
 				Assert.True(Feld<MenuItem>(f, "menuItem_DatenaustauschProgramme").Enabled);
 				Assert.False(Feld<Timer>(f, "timer1").Enabled);
+			}
+		}
+
+		[Fact]
+		public void Start_AntwortInTeilen_KurzeAntwort_VerbindungZu()
+		{
+			// Instead of the stand-in, a controller that sends the version in two parts, a status
+			// without its value, and then closes the connection.
+			StoppeSteuerung();
+			TcpListener l = new TcpListener(IPAddress.Loopback, 11000);
+			l.Start();
+			new System.Threading.Thread(() =>
+			{
+				using (TcpClient c = l.AcceptTcpClient())
+				{
+					l.Stop();
+					NetworkStream s = c.GetStream();
+					foreach (string Antwort in new[] { "\u00010000\u0002" + PAC.Steuerung.StandardVersion.Replace("Serien", "Ser|ien") + "\u0003", "\u00010000\u0002\u0003" })
+					{
+						int b;
+						do b = s.ReadByte(); while (b != 4 && b >= 0);
+						foreach (string Teil in Antwort.Split('|'))
+						{
+							System.Threading.Thread.Sleep(100);
+							s.Write(Encoding.ASCII.GetBytes(Teil), 0, Teil.Length);
+						}
+					}
+				}
+			}) { IsBackground = true }.Start();
+
+			using (Form1 f = Hauptfenster())
+			{
+				Assert.Equal("Seriennummer 000001 ", Feld<Label>(f, "label_PACVersionsInfo_SerNr").Text);
+				Assert.Equal("PA-CONTROL V1.00", Feld<Label>(f, "label_PACVersionsInfo_Version").Text);
+				Assert.Equal(0, TcpWithPAC.GetPACStatus());
+				Task<int> Verzeichnis = Task.Run(() => TcpWithPAC.GetProgrammVerzeichnis());
+				Assert.True(Verzeichnis.Wait(5000));
+				Assert.Equal(-1, Verzeichnis.Result);
 			}
 		}
 
