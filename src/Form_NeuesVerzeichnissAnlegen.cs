@@ -101,7 +101,14 @@ namespace SyraVik
 
         private void button_OK_Click(object sender, EventArgs e)
         {
-            System.IO.Directory.CreateDirectory(Verzeichnis + '\\' + textBox_Verzeichnisname.Text);
+            try
+            {
+                System.IO.Directory.CreateDirectory(Verzeichnis + '\\' + textBox_Verzeichnisname.Text);
+            }
+            catch (Exception ex) when (ex is UnauthorizedAccessException || ex is System.IO.IOException)
+            {
+                MessageBox.Show(ex.Message, "USB-Stick ???");
+            }
             Close();
         }
 

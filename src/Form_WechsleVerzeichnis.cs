@@ -221,6 +221,7 @@ namespace SyraVik
                 return;
 
             string Dateiname = listBox1.SelectedItem.ToString();
+            string VorherigesVerzeichnis = AktuellesVerzeichnis;
 
             if (Dateiname == "...")
             {
@@ -246,7 +247,16 @@ namespace SyraVik
             {
                 AktuellesVerzeichnis += '\\' + Dateiname;
             }
-            AktualisiereAnzeige();
+            try
+            {
+                AktualisiereAnzeige();
+            }
+            catch (Exception ex) when (ex is UnauthorizedAccessException || ex is System.IO.IOException)
+            {
+                // Stick gezogen, Ordner geschuetzt oder geloescht: im bisherigen Ordner bleiben
+                AktuellesVerzeichnis = VorherigesVerzeichnis;
+                MessageBox.Show(ex.Message, "USB-Stick ???");
+            }
 
 
         }
@@ -273,7 +283,15 @@ namespace SyraVik
         {
             Form_NeuesVerzeichnissAnlegen DlgNeuerOrdner = new Form_NeuesVerzeichnissAnlegen(AktuellesVerzeichnis);
             DlgNeuerOrdner.ShowDialog();
-            AktualisiereAnzeige();
+            DlgNeuerOrdner.Dispose();
+            try
+            {
+                AktualisiereAnzeige();
+            }
+            catch (Exception ex) when (ex is UnauthorizedAccessException || ex is System.IO.IOException)
+            {
+                MessageBox.Show(ex.Message, "USB-Stick ???");
+            }
         }
 
     }

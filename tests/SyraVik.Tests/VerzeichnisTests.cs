@@ -41,6 +41,18 @@ namespace SyraVik.Tests
 			});
 			Klicke(kp, "button_VerzeichnisUsbStickeinstellen");
 			Assert.Equal(UsbOrdner + "\\unter", Form1.VerzeichnisNameUsbStick);
+
+			// A folder removed while the dialog lists it: a message, and the dialog stays where it was.
+			Directory.CreateDirectory(UsbOrdner + "\\unter\\weg");
+			Bei<Form_WechsleVerzeichnis>(w =>
+			{
+				Directory.Delete(UsbOrdner + "\\unter\\weg");
+				Waehle(w, "weg");
+				Klicke(w, "button_Uebernehmen");
+			});
+			Bei("MessageBoxForm", m => m.Close());
+			Klicke(kp, "button_VerzeichnisUsbStickeinstellen");
+			Assert.Equal(UsbOrdner + "\\unter", Form1.VerzeichnisNameUsbStick);
 		}
 
 		[Fact]
@@ -64,6 +76,16 @@ namespace SyraVik.Tests
 			Assert.True(Directory.Exists(UsbOrdner + "\\neu"));
 			Assert.False(Directory.Exists(UsbOrdner + "\\nicht"));
 			Assert.Contains("neu", Eintraege(w, "listBox1"));
+
+			// The folder removed while the new name is asked for: a message, no crash.
+			w = new Form_WechsleVerzeichnis(UsbOrdner + "\\neu");
+			Bei<Form_NeuesVerzeichnissAnlegen>(n =>
+			{
+				Directory.Delete(UsbOrdner + "\\neu");
+				Klicke(n, "button_Abbrechen");
+			});
+			Bei("MessageBoxForm", m => m.Close());
+			Klicke(w, "button_VerzeichnisAnlegen");
 		}
 	}
 }
