@@ -471,6 +471,7 @@ namespace SyraVik
 			// VerzeichnisNameUsbStick.
 			Form_KopiereProgramme fKopiereProgramme = new Form_KopiereProgramme();
 			fKopiereProgramme.ShowDialog();
+			fKopiereProgramme.Dispose();
 			AkutalisiereFensterMain();
 		}
 

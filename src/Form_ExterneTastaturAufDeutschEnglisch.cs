@@ -37,6 +37,7 @@ namespace SyraVik
             deutsch.StartInfo.FileName = @"\Windows\KeyboardDeutsch.exe";
             deutsch.Start();
             deutsch.WaitForExit();
+            deutsch.Dispose();
             Close();
         }
 
@@ -46,6 +47,7 @@ namespace SyraVik
             englisch.StartInfo.FileName = @"\Windows\KeyboardEnglish.exe";
             englisch.Start();
             englisch.WaitForExit();
+            englisch.Dispose();
             Close();
         }
 
