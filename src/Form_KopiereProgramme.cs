@@ -44,10 +44,9 @@ namespace SyraVik
 		{
 			InitializeComponent();
 
-			Form1.SprachenType bedienerSprache = Form1.BedienerSprache;
 			// Only English overrides the designer texts, which are German. Other languages keep
 			// German here.
-			if (bedienerSprache == Form1.SprachenType.ENGLISCH)
+			if (Form1.BedienerSprache == Form1.SprachenType.ENGLISCH)
 			{
 				this.Text = "Exchange programs";
 				this.button_Beenden.Text = "Close";
@@ -231,13 +230,12 @@ namespace SyraVik
 		{
 			bool exit = false;
 			string Programmlist;
-			string Programmlist1, Programmname, ProgrammEndung;
+			string Programmname, ProgrammEndung;
 			int mn, Find;
 			int zaehler = 0;
 
 			VELLETRO.TcpWithPAC.GetProgrammVerzeichnis();	
 			Programmlist = VELLETRO.TcpWithPAC.StringQuittung; 
-			Form1.PACVerzeichnis.Initialize();	
 				
 			while (exit == false)
 			{
@@ -294,8 +292,7 @@ namespace SyraVik
 					if ((Find = Programmlist.IndexOf(';', 0, Programmlist.Length)) > 0)
 					{
 						Find++;
-						Programmlist1 = Programmlist.Substring(Find, Programmlist.Length - Find);
-						Programmlist = Programmlist1;
+						Programmlist = Programmlist.Substring(Find, Programmlist.Length - Find);
 					}
 					else
 					{
@@ -326,7 +323,7 @@ namespace SyraVik
 		private void UpdateListBoxUsbStick()
 		{
 			string[] Programme;
-			string Programmname, Find; 
+			string Programmname; 
 			string[] File;
 			int mn=0;
 			char[] charSeparators = new char[] {'\\', Path.DirectorySeparatorChar};
@@ -343,14 +340,12 @@ namespace SyraVik
 					if(comboBox_ProgrammTypen.SelectedIndex == 0 || comboBox_ProgrammTypen.SelectedIndex == 1)
 					{
 						Programme = System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick, "*.pnc");
-						Programme.GetUpperBound(0);
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
-							Find = Programme[Count].ToString();
 							// The last path segment after '\\' or '/' is the bare file name. It is
 							// upper-cased so that its extension matches the controller's
 							// upper-case form.
-							File = Find.Split(charSeparators);
+							File = Programme[Count].Split(charSeparators);
 							Programmname = File[File.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}
@@ -359,11 +354,9 @@ namespace SyraVik
 					if(comboBox_ProgrammTypen.SelectedIndex == 0 || comboBox_ProgrammTypen.SelectedIndex == 2)
 					{
 						Programme = System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick, "*.ptx");
-						Programme.GetUpperBound(0);
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
-							Find = Programme[Count].ToString();
-							File = Find.Split(charSeparators);
+							File = Programme[Count].Split(charSeparators);
 							Programmname = File[File.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}
@@ -372,11 +365,9 @@ namespace SyraVik
 					if(comboBox_ProgrammTypen.SelectedIndex == 0 || comboBox_ProgrammTypen.SelectedIndex == 3)
 					{
 						Programme = System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick, "*.pab");
-						Programme.GetUpperBound(0);
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
-							Find = Programme[Count].ToString();
-							File = Find.Split(charSeparators);
+							File = Programme[Count].Split(charSeparators);
 							Programmname = File[File.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}
@@ -385,11 +376,9 @@ namespace SyraVik
 					if(comboBox_ProgrammTypen.SelectedIndex == 0 || comboBox_ProgrammTypen.SelectedIndex == 4)
 					{
 						Programme = System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick, "*.pnx");
-						Programme.GetUpperBound(0);
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
-							Find = Programme[Count].ToString();
-							File = Find.Split(charSeparators);
+							File = Programme[Count].Split(charSeparators);
 							Programmname = File[File.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}

@@ -158,16 +158,16 @@ namespace SyraVik
             }
             catch (ArgumentException e)
             {
-                MessageBox.Show(e.Message.ToString(), "USB-Stick ???");
+                MessageBox.Show(e.Message, "USB-Stick ???");
             }
             catch (UnauthorizedAccessException e)
             {
-                MessageBox.Show(e.Message.ToString(),"USB-Stick ???");
+                MessageBox.Show(e.Message,"USB-Stick ???");
       
             }
             catch (System.IO.IOException e)
             {
-                MessageBox.Show(e.Message.ToString(), "USB-Stick ???");
+                MessageBox.Show(e.Message, "USB-Stick ???");
             }
         }
 

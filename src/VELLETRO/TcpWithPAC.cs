@@ -74,7 +74,6 @@ namespace VELLETRO
                 tcpStream = tcpPAC.GetStream();
                 // eine Steuerung, die nicht antwortet, ist nach 10 s ein Fehler
                 tcpStream.ReadTimeout = 10000;
-                int Buffer = tcpPAC.SendBufferSize;
                 return true;
             }
             catch (ArgumentNullException e)
@@ -150,7 +149,7 @@ namespace VELLETRO
                 {
                     ByteBuffer[i] = (byte)CharBuffer[i];
                 }
-                ByteBuffer[CharBuffer.Length] = (byte)0;
+                ByteBuffer[CharBuffer.Length] = 0;
 
                 tcpStream.Write(ByteBuffer, 0, CharBuffer.Length);
 
