@@ -324,7 +324,7 @@ namespace SyraVik
 		{
 			string[] Programme;
 			string Programmname; 
-			string[] File;
+			string[] Teile;
 			int mn=0;
 			char[] charSeparators = new char[] {'\\', Path.DirectorySeparatorChar};
 			Form_MessageBoxOK ViewMessageBoxOK;
@@ -345,8 +345,8 @@ namespace SyraVik
 							// The last path segment after '\\' or '/' is the bare file name. It is
 							// upper-cased so that its extension matches the controller's
 							// upper-case form.
-							File = Programme[Count].Split(charSeparators);
-							Programmname = File[File.GetUpperBound(0)];
+							Teile = Programme[Count].Split(charSeparators);
+							Programmname = Teile[Teile.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}
 					}
@@ -356,8 +356,8 @@ namespace SyraVik
 						Programme = System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick, "*.ptx");
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
-							File = Programme[Count].Split(charSeparators);
-							Programmname = File[File.GetUpperBound(0)];
+							Teile = Programme[Count].Split(charSeparators);
+							Programmname = Teile[Teile.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}
 					}
@@ -367,8 +367,8 @@ namespace SyraVik
 						Programme = System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick, "*.pab");
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
-							File = Programme[Count].Split(charSeparators);
-							Programmname = File[File.GetUpperBound(0)];
+							Teile = Programme[Count].Split(charSeparators);
+							Programmname = Teile[Teile.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}
 					}
@@ -378,8 +378,8 @@ namespace SyraVik
 						Programme = System.IO.Directory.GetFiles(Form1.VerzeichnisNameUsbStick, "*.pnx");
 						for (int Count = 0; Count <= Programme.GetUpperBound(0); Count++)
 						{
-							File = Programme[Count].Split(charSeparators);
-							Programmname = File[File.GetUpperBound(0)];
+							Teile = Programme[Count].Split(charSeparators);
+							Programmname = Teile[Teile.GetUpperBound(0)];
 							Form1.USBVerzeichnis[mn++] = Programmname.ToUpper();
 						}
 					}
