@@ -86,7 +86,7 @@ namespace SyraVik
 			VerzeichnisNameUsbStick = InitVerzeichnisNameUsbStick;
 
 			// **************** Fenster akualisieren ****************
-			AkutalisiereFensterMain();
+			AktualisiereFensterMain();
 		}
 
 
@@ -97,7 +97,7 @@ namespace SyraVik
 		/// </summary>
 		public void SetzeDisplayType()
 		{
-			BildschirmGroesseWith = Width;
+			BildschirmGroesseWidth = Width;
 			BildschirmGroesseHeight = Height;
 
 			DisplayType = EnumDisplayType.TP35;
@@ -112,7 +112,7 @@ namespace SyraVik
 		/// <summary>
 		/// ##### Fenster aktualisieren #####
 		/// </summary>
-		private void AkutalisiereFensterMain()
+		private void AktualisiereFensterMain()
 		{
 			statusBar_MainProjektVerzeichnis.Text = " USB:" + VerzeichnisNameUsbStick;
 		}
@@ -209,7 +209,7 @@ namespace SyraVik
 		public static string[] QuellProgramme;
 
 		// Bildschirmgröße
-		public static int BildschirmGroesseWith;
+		public static int BildschirmGroesseWidth;
 		public static int BildschirmGroesseHeight;
 
 		public static string VerzeichnisNameUsbStick;
@@ -412,7 +412,7 @@ namespace SyraVik
 			// menuItem_EinstellungenTool
 			// 
 			resources.ApplyResources(this.menuItem_EinstellungenTool, "menuItem_EinstellungenTool");
-			this.menuItem_EinstellungenTool.Click += new System.EventHandler(this.menuItem_EinstellungeTool_Click);
+			this.menuItem_EinstellungenTool.Click += new System.EventHandler(this.menuItem_EinstellungenTool_Click);
 			// 
 			// menuItem_EinstellungenTastatur
 			// 
@@ -472,7 +472,7 @@ namespace SyraVik
 			Form_KopiereProgramme fKopiereProgramme = new Form_KopiereProgramme();
 			fKopiereProgramme.ShowDialog();
 			fKopiereProgramme.Dispose();
-			AkutalisiereFensterMain();
+			AktualisiereFensterMain();
 		}
 
 
@@ -482,14 +482,14 @@ namespace SyraVik
 		}
 
 
-		private void menuItem_EinstellungeTool_Click(object sender, EventArgs e)
+		private void menuItem_EinstellungenTool_Click(object sender, EventArgs e)
 		{
 			// ##### Displaytype bestimmen #####
 			SetzeDisplayType();
 
 			Form_ToolsEinstellungen fToolsEinstellungen = new Form_ToolsEinstellungen();
 			fToolsEinstellungen.ShowDialog();
-			AkutalisiereFensterMain();
+			AktualisiereFensterMain();
 		}
 
 

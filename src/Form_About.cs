@@ -79,7 +79,7 @@ namespace SyraVik
                     break;
             }
             Top = (Form1.BildschirmGroesseHeight - Height) / 2;
-            Left = (Form1.BildschirmGroesseWith - Width) / 2;
+            Left = (Form1.BildschirmGroesseWidth - Width) / 2;
             label_Version.Text = "Tool V" + Form1.Version;
         }
 

@@ -28,7 +28,7 @@ namespace SyraVik
 					break;
 			}
 			this.Top = (Form1.BildschirmGroesseHeight - this.Height) / 2;
-			this.Left = (Form1.BildschirmGroesseWith - this.Width)  / 2;
+			this.Left = (Form1.BildschirmGroesseWidth - this.Width)  / 2;
 		}
 
 		/// <summary>

@@ -28,7 +28,7 @@ namespace SyraVik
 					break;
 			}
 			this.Top = (Form1.BildschirmGroesseHeight - this.Height) / 2;
-			this.Left = (Form1.BildschirmGroesseWith - this.Width)  / 2;
+			this.Left = (Form1.BildschirmGroesseWidth - this.Width)  / 2;
 		}
 
 		/// <summary>
@@ -69,7 +69,7 @@ namespace SyraVik
 				Programm.CopyTo(0, TcpWithPAC.DateiBuffer, 0, Programm.Length);
 				TcpWithPAC.DateiBufferAnzahlZeichen = Programm.Length;
 
-				ret = TcpWithPAC.InititiereSendeProgrammAnPAC(Programmname);
+				ret = TcpWithPAC.InitiiereSendeProgrammAnPAC(Programmname);
 				if (ret == 0)
 				{
 					ret = TcpWithPAC.SendeProgrammAnPAC();

@@ -57,7 +57,7 @@ namespace SyraVik
 			{
 				case Form1.EnumDisplayType.TP70 :
 				case Form1.EnumDisplayType.TP105 :
-					this.Width = Form1.BildschirmGroesseWith;
+					this.Width = Form1.BildschirmGroesseWidth;
 					this.Height = Form1.BildschirmGroesseHeight;
 					this.Top = 1;
 					this.Left = 1;
@@ -86,7 +86,7 @@ namespace SyraVik
 					listBox_UsbStick.Width = 200;
                     
 					// Centers horizontally on the screen width, e.g. (800 - 158) / 2 = 321.
-					comboBox_ProgrammTypen.Left = (Form1.BildschirmGroesseWith - comboBox_ProgrammTypen.Width) /2;
+					comboBox_ProgrammTypen.Left = (Form1.BildschirmGroesseWidth - comboBox_ProgrammTypen.Width) /2;
 					comboBox_ProgrammTypen.Top = 50;
 
 					label_PacProgramme.Left = 580;
@@ -105,27 +105,27 @@ namespace SyraVik
 					button_KopiereSelectedVonPacNachUsb.Width = 100;
 					button_KopiereSelectedVonPacNachUsb.Height = 40;
 					button_KopiereSelectedVonPacNachUsb.Top = 90;
-					button_KopiereSelectedVonPacNachUsb.Left = (Form1.BildschirmGroesseWith - button_KopiereSelectedVonPacNachUsb.Width) /2;
+					button_KopiereSelectedVonPacNachUsb.Left = (Form1.BildschirmGroesseWidth - button_KopiereSelectedVonPacNachUsb.Width) /2;
 
 					button_KopiereAlleVonPacNachUsb.Width = 100;
 					button_KopiereAlleVonPacNachUsb.Height = 40;
 					button_KopiereAlleVonPacNachUsb.Top = 140;
-					button_KopiereAlleVonPacNachUsb.Left = (Form1.BildschirmGroesseWith - button_KopiereAlleVonPacNachUsb.Width) /2;
+					button_KopiereAlleVonPacNachUsb.Left = (Form1.BildschirmGroesseWidth - button_KopiereAlleVonPacNachUsb.Width) /2;
 
 					button_KopiereSelectedVonUsbNachPac.Width = 100;
 					button_KopiereSelectedVonUsbNachPac.Height = 40;
 					button_KopiereSelectedVonUsbNachPac.Top = 200;
-					button_KopiereSelectedVonUsbNachPac.Left = (Form1.BildschirmGroesseWith - button_KopiereSelectedVonUsbNachPac.Width) /2;
+					button_KopiereSelectedVonUsbNachPac.Left = (Form1.BildschirmGroesseWidth - button_KopiereSelectedVonUsbNachPac.Width) /2;
 
 					button_KopiereAlleVonUsbNachPac.Width = 100;
 					button_KopiereAlleVonUsbNachPac.Height = 40;
 					button_KopiereAlleVonUsbNachPac.Top = 250;
-					button_KopiereAlleVonUsbNachPac.Left = (Form1.BildschirmGroesseWith - button_KopiereAlleVonUsbNachPac.Width) /2;
+					button_KopiereAlleVonUsbNachPac.Left = (Form1.BildschirmGroesseWidth - button_KopiereAlleVonUsbNachPac.Width) /2;
 
 					button_Loeschen.Width = 100;
 					button_Loeschen.Height = 40;
 					button_Loeschen.Top = 350;
-					button_Loeschen.Left = (Form1.BildschirmGroesseWith - button_KopiereAlleVonUsbNachPac.Width) /2;
+					button_Loeschen.Left = (Form1.BildschirmGroesseWidth - button_KopiereAlleVonUsbNachPac.Width) /2;
 					break;
 
 				// Keeps the designer layout unchanged.

@@ -95,7 +95,7 @@ namespace SyraVik
                     break;
             }
             Top = (Form1.BildschirmGroesseHeight - Height) / 2;
-            Left = (Form1.BildschirmGroesseWith - Width) / 2;
+            Left = (Form1.BildschirmGroesseWidth - Width) / 2;
 
             if (System.IO.Directory.Exists(Form1.VerzeichnisNameUsbStick))
             {

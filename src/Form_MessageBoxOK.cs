@@ -73,7 +73,7 @@ namespace SyraVik
         {
             InitializeComponent();
             Top = (Form1.BildschirmGroesseHeight - Height) / 2;
-            Left = (Form1.BildschirmGroesseWith - Width) / 2;
+            Left = (Form1.BildschirmGroesseWidth - Width) / 2;
 
             switch (Form1.BedienerSprache)
             {

@@ -27,7 +27,7 @@ namespace SyraVik
 			InitializeComponent();
 			// Centers the dialog on the screen using its designer size.
 			this.Top = (Form1.BildschirmGroesseHeight - this.Height) / 2;
-			this.Left = (Form1.BildschirmGroesseWith - this.Width)  / 2;
+			this.Left = (Form1.BildschirmGroesseWidth - this.Width)  / 2;
 
 			switch (Form1.BedienerSprache) 
 			{

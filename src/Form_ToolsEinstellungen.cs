@@ -93,7 +93,7 @@ namespace SyraVik
                     break;
             }
             Top = (Form1.BildschirmGroesseHeight - Height) / 2;
-            Left = (Form1.BildschirmGroesseWith - Width) / 2;
+            Left = (Form1.BildschirmGroesseWidth - Width) / 2;
             label_VerzeichnisUsbStick.Text = "USB:" + Form1.VerzeichnisNameUsbStick;
         }
 

@@ -141,7 +141,7 @@ namespace SyraVik
                     break;
             }
             Top = (Form1.BildschirmGroesseHeight - Height) / 2;
-            Left = (Form1.BildschirmGroesseWith - Width) / 2;
+            Left = (Form1.BildschirmGroesseWidth - Width) / 2;
             button_Enter.Enabled = false;
             button_Uebernehmen.Enabled = false;
             listBox1.Enabled = false;

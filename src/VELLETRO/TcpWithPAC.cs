@@ -29,7 +29,7 @@ namespace VELLETRO
         const string WinPAC_CmdLoescheProgramm_0102 = "\u00010102\u0002"; // mit Kennung
 
         //###############################################################################
-        const string WinPAC_CmdGetProgrammVerszeichnis_1103 = "\u00011103\u0002\u000300\u0004";
+        const string WinPAC_CmdGetProgrammVerzeichnis_1103 = "\u00011103\u0002\u000300\u0004";
 
         //###############################################################################
         const string WinPAC_CmdSendeSyntaxFehlerString_1104 = "\u00011104\u0002\u000300\u0004";
@@ -38,7 +38,7 @@ namespace VELLETRO
         const string WinPAC_CmdGetStatus_190B = "\u0001190B\u0002\u000300\u0004";
 
         //###############################################################################
-        const string WinPAC_CmdSetDownlaodUngueltig_1101 = "";
+        const string WinPAC_CmdSetDownloadUngueltig_1101 = "";
 
         //###############################################################################
         static TcpClient tcpPAC;
@@ -133,7 +133,7 @@ namespace VELLETRO
         }
 
         //###############################################################################
-        static int MacheSendeUndEmpfangStandartCmd()
+        static int MacheSendeUndEmpfangStandardCmd()
         {
             int i;
             int Empfangszahl = 0;
@@ -243,7 +243,7 @@ namespace VELLETRO
         {
             Senden = WinPAC_CmdSendeVersionsInfo_1000;
 
-            MacheSendeUndEmpfangStandartCmd();
+            MacheSendeUndEmpfangStandardCmd();
             GetStringQuittung();
 
             return (lCmdQuittung);
@@ -254,7 +254,7 @@ namespace VELLETRO
         {
             Senden = WinPAC_CmdGetStatus_190B;
 
-            MacheSendeUndEmpfangStandartCmd();
+            MacheSendeUndEmpfangStandardCmd();
             GetIntQuittungsWert();
 
             return (lCmdQuittung);
@@ -265,7 +265,7 @@ namespace VELLETRO
         {
             Senden = WinPAC_CmdSendeSyntaxFehlerString_1104;
                         
-            MacheSendeUndEmpfangStandartCmd();
+            MacheSendeUndEmpfangStandardCmd();
             GetStringQuittung();
 
             return (lCmdQuittung);
@@ -304,15 +304,15 @@ namespace VELLETRO
         //###############################################################################
         public static int GetProgrammVerzeichnis()
         {
-            Senden = WinPAC_CmdGetProgrammVerszeichnis_1103;
+            Senden = WinPAC_CmdGetProgrammVerzeichnis_1103;
                
-            MacheSendeUndEmpfangStandartCmd();
+            MacheSendeUndEmpfangStandardCmd();
             GetStringQuittung();
             if (lCmdQuittung != 0)
             {
-                Senden = WinPAC_CmdGetProgrammVerszeichnis_1103;
+                Senden = WinPAC_CmdGetProgrammVerzeichnis_1103;
 
-                MacheSendeUndEmpfangStandartCmd();
+                MacheSendeUndEmpfangStandardCmd();
                 GetStringQuittung();
             }
 
@@ -326,7 +326,7 @@ namespace VELLETRO
             Senden += NameMitKennung;
             Senden += "\u000300\u0004";
             
-            if (MacheSendeUndEmpfangStandartCmd() == 0)
+            if (MacheSendeUndEmpfangStandardCmd() == 0)
             {
                 KopiereProgrammNachDateiBuffer();
             }
@@ -340,18 +340,18 @@ namespace VELLETRO
             Senden += NameMitKennung;
             Senden += "\u000300\u0004";
             
-            MacheSendeUndEmpfangStandartCmd();
+            MacheSendeUndEmpfangStandardCmd();
             return (lCmdQuittung);
         }
 
         //###############################################################################
-        public static int InititiereSendeProgrammAnPAC(string NameMitKennung)
+        public static int InitiiereSendeProgrammAnPAC(string NameMitKennung)
         {
             Senden = WinPAC_CmdInitSendeProgramm_0100;
             Senden += NameMitKennung;
             Senden += "\u000300\u0004";
 
-            MacheSendeUndEmpfangStandartCmd();
+            MacheSendeUndEmpfangStandardCmd();
             return (lCmdQuittung);
         }
 

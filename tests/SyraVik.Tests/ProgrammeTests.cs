@@ -36,7 +36,7 @@ namespace SyraVik.Tests
 			File.WriteAllText(Usb("z.txt"), "z");
 			Directory.CreateDirectory(Usb("unter"));
 			Form1.DisplayType = Form1.EnumDisplayType.TP70;
-			Form1.BildschirmGroesseWith = 800;
+			Form1.BildschirmGroesseWidth = 800;
 			Form1.BildschirmGroesseHeight = 480;
 
 			Form_KopiereProgramme kp = Oeffne();
